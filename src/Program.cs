@@ -12,6 +12,9 @@ namespace ConsoleApplication6
         /// </summary>
         Dictionary<int, List<string>> directoriesByPathLength = new Dictionary<int, List<string>>();
 
+        // Folders the user may not read are skipped; hidden and system files are still listed.
+        static readonly EnumerationOptions skipInaccessible = new EnumerationOptions { IgnoreInaccessible = true, AttributesToSkip = 0 };
+
         static void Main(string[] args)
         {
             if (args.Length != 1)
@@ -47,11 +50,11 @@ namespace ConsoleApplication6
         {
             // Subdirectories are walked before this folder's files, so within one length group
             // deeper files are listed first.
-            var directories = Directory.GetDirectories(rootPath);
+            var directories = Directory.GetDirectories(rootPath, "*", skipInaccessible);
             foreach (var directory in directories)
                 CollectPathLengths(directory);
 
-            var files = Directory.GetFiles(rootPath);
+            var files = Directory.GetFiles(rootPath, "*", skipInaccessible);
             foreach (var file in files)
             {
                 // The first file of a given length creates its list; later ones append to it.
