@@ -10,7 +10,7 @@ namespace ConsoleApplication6
         /// Keyed by full file path length including the root; Main subtracts the root length only
         /// when printing, so files of equal full length share one list.
         /// </summary>
-        Dictionary<int, List<string>> directoriesByPathLength = new Dictionary<int, List<string>>();
+        Dictionary<int, List<string>> filesByPathLength = new Dictionary<int, List<string>>();
 
         // Folders the user may not read are skipped; hidden and system files are still listed.
         static readonly EnumerationOptions skipInaccessible = new EnumerationOptions { IgnoreInaccessible = true, AttributesToSkip = 0 };
@@ -28,7 +28,7 @@ namespace ConsoleApplication6
             var baseRootPathLength = root.Length;
             var program = new Program();
             program.CollectPathLengths(root);
-            var sortedLengths = new List<int>(program.directoriesByPathLength.Keys);
+            var sortedLengths = new List<int>(program.filesByPathLength.Keys);
             sortedLengths.Sort();
             foreach (var length in sortedLengths)
             {
@@ -38,7 +38,7 @@ namespace ConsoleApplication6
                 Console.WriteLine("Paths with length {0}", length - baseRootPathLength);
                 Console.WriteLine("+=+=+=+");
 
-                foreach (var name in program.directoriesByPathLength[length])
+                foreach (var name in program.filesByPathLength[length])
                     Console.WriteLine(name);
             }
 
@@ -58,11 +58,11 @@ namespace ConsoleApplication6
             foreach (var file in files)
             {
                 // The first file of a given length creates its list; later ones append to it.
-                if (directoriesByPathLength.ContainsKey(file.Length))
-                    directoriesByPathLength[file.Length].Add(file);
+                if (filesByPathLength.ContainsKey(file.Length))
+                    filesByPathLength[file.Length].Add(file);
 
                 else
-                    directoriesByPathLength.Add(file.Length, new List<string>(new[] {file}));
+                    filesByPathLength.Add(file.Length, new List<string>(new[] {file}));
             }
         }
     }
