@@ -62,7 +62,7 @@ namespace ConsoleApplication6
                     filesByPathLength[file.Length].Add(file);
 
                 else
-                    filesByPathLength.Add(file.Length, new List<string>(new[] {file}));
+                    filesByPathLength.Add(file.Length, new List<string> { file });
             }
         }
     }
